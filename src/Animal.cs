@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Animal : MonoBehaviour
+{
+	public Rigidbody rb;
+}

@@ -1,0 +1,4 @@
+// An ability that acts by itself.
+public class PassiveAbility : Ability
+{
+}
