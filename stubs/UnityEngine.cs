@@ -1,4 +1,4 @@
-// A stand-in for the Unity engine with only the members this project calls; no physics and no rendering.
+// A stand-in for the Unity engine: only the members this project calls, no physics, no rendering.
 using System;
 using System.Linq;
 using static System.Reflection.BindingFlags;
@@ -34,15 +34,12 @@ namespace UnityEngine
 		public bool activeSelf = true;
 		public Transform transform = new();
 		List<Component> components = new();
-
 		public void SetActive(bool value) => activeSelf = value;
 		public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
-
 		public T AddComponent<T>() where T : Component, new()
 		{
-			var component = new T { gameObject = this };
-			components.Add(component);
-			return component;
+			components.Add(new T { gameObject = this });
+			return (T)components[^1];
 		}
 
 		public void SendMessage(string name, object value = null)
@@ -66,13 +63,12 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Component { }
 	public class Collider : Component { }
-
 	public class Rigidbody : Component { public Vector3 velocity; public bool useGravity = true; }
 
 	public class Transform
 	{
 		public Vector3 eulerAngles;
-		public Vector3 forward => Forward(eulerAngles.x * MathF.PI / 180, eulerAngles.y * MathF.PI / 180);
-		static Vector3 Forward(float x, float y) => new(MathF.Sin(y) * MathF.Cos(x), -MathF.Sin(x), MathF.Cos(y) * MathF.Cos(x));
+		public Vector3 forward => Forward(eulerAngles * (MathF.PI / 180));
+		static Vector3 Forward(Vector3 a) => new(MathF.Sin(a.y) * MathF.Cos(a.x), -MathF.Sin(a.x), MathF.Cos(a.y) * MathF.Cos(a.x));
 	}
 }
