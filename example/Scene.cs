@@ -1,5 +1,5 @@
-// Does the engine's part: builds the scene, sends Awake, Start and Update, and turns commands, one a line,
-// into the player's input: fly, land, up, down, steer X Y, ground, air, frames N, kill.
+// The engine's part: builds the scene, sends Awake, Start and Update, and turns each line typed into input:
+// fly, land, up, down, steer X Y, ground, air, frames N, kill.
 using System;
 using System.Collections.Generic;
 using UnityEngine;

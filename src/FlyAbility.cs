@@ -92,6 +92,7 @@ public class FlyAbility : MoveAbility
 	{
 		base.OnDeactivate();
 		trigger.itemCheckers.Remove(this);
+		grounds.Clear();
 		animal.rb.useGravity = true;
         flyForward = false;
         // The next flight starts from rest.

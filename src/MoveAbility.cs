@@ -20,6 +20,5 @@ public class MoveAbility : Ability
 		animal.rb.velocity = animal.transform.forward.XZ().normalized * moveDirection.y * moveSpeed * speedMultiplyer + animal.rb.velocity.Y();
 	}
 
-	// No animator here.
 	protected virtual void UpdateAnimator() { }
 }

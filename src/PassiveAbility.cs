@@ -1,4 +1,3 @@
-// An ability that acts by itself.
 public class PassiveAbility : Ability
 {
 }

@@ -3,7 +3,7 @@ using Xunit;
 
 public class SceneTests
 {
-	Scene scene = new Scene();
+	Scene scene = new();
 
 	[Fact]
 	public void FlyingTakesOverUntilLanding()
@@ -32,6 +32,10 @@ public class SceneTests
 		Assert.False(land.activeSelf);
 		scene.Send("OnTriggerEnter", scene.ground);
 		Assert.True(land.activeSelf);
+		scene.fly.Deactivate();
+		scene.Send("OnTriggerExit", scene.ground);
+		scene.fly.Activate();
+		scene.Send("OnTriggerEnter", scene.ground);
 		scene.Send("OnTriggerExit", scene.ground);
 		Assert.False(land.activeSelf);
 	}
